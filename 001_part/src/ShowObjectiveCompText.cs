@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ShowObjectiveCompText : MonoBehaviour {
+
+    public GameObject objectiveStrip;
+    public bool StribEnabled = true;
+
+    void OnEnable()
+    {
+        LevelObject.Objective_Complete += showObjecitvieComplete;
+    }
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+    void showObjecitvieComplete(GameObject objective)
+    {
+        // The strip appears only when assigned and StribEnabled; it is never hidden here.
+        if (objectiveStrip && StribEnabled)
+        {
+            objectiveStrip.SetActive(true);
+        }
+    }
+	
+}
