@@ -150,7 +150,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void SuccessDialogUnlocksTheNextLevelOnlyAfterTheHighestOne ()
+	public void SuccessDialogUnlocksTheNextLevelOnlyAfterTheHighestOneAndNextStartsIt ()
 	{
 		PlayerPrefs.SetInt (GameConstants.keyForUnlockLevel, 3);
 		Scenes.Levels ().SelectLevelAction (2);
@@ -166,6 +166,13 @@ public class JobTests
 		Assert.Equal (4, PlayerPrefs.GetInt (GameConstants.keyForUnlockLevel));
 		Touch (play.success.back);
 		Assert.Equal (0, Application.loadedLevel);
+		Touch (play.success.next);
+		Assert.Equal (4, GameConstants.selectedLevelNumber);
+		Assert.Equal (4, PlayerPrefs.GetInt (GameConstants.keyForLevel));
+		Assert.Equal (2, Application.loadedLevel);
+		GameConstants.selectedLevelNumber = 10;
+		Touch (play.success.next);
+		Assert.Equal (1, GameConstants.selectedLevelNumber);
 	}
 
 	[Fact]

@@ -43,14 +43,16 @@ public class successScript : MonoBehaviour {
 
 	}
 	public  void nextLevel(GameObject sender) {
-		int levelNumber = PlayerPrefs.GetInt (GameConstants.keyForLevel)+1;
-		// The saved level wraps after 10, so 10 becomes 1.
+		int levelNumber = GameConstants.selectedLevelNumber+1;
+		// The level wraps after 10, so 10 becomes 1.
 		if (levelNumber > 10) 
 		{
 			levelNumber=1;
 		}
+		GameConstants.selectedLevelNumber=levelNumber;
 		PlayerPrefs.SetInt (GameConstants.keyForLevel, levelNumber);
 		PlayerPrefs.Save ();
+		Application.LoadLevel (2);
 	}
 	
 	void backAction(GameObject sender) {
