@@ -51,6 +51,7 @@ public class JobTests
 	[Fact]
 	public void VehicleSelectionStepsWithinTheListAndPublishesTheChoice ()
 	{
+		Application.LoadLevel (1);
 		VehicleSelection selection = Scenes.Vehicles (2);
 		Assert.Equal (2, GameConstants.SelectedVehicle);
 		Assert.Same (selection.vehcileLocationTransforms [2], selection.ac.target);
@@ -143,10 +144,10 @@ public class JobTests
 		Assert.False (play.manager.vehicals [2].VehicleControls.activeSelf);
 		Assert.Contains ("interstitial", ads);
 		Assert.Contains ("Advertisement", ads);
-		Touch (play.fail.restart);
-		Assert.Equal (2, Application.loadedLevel);
 		Touch (play.fail.back);
 		Assert.Equal (1, Application.loadedLevel);
+		Touch (play.fail.restart);
+		Assert.Equal (2, Application.loadedLevel);
 	}
 
 	[Fact]
