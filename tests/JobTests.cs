@@ -185,6 +185,7 @@ public class JobTests
 		Assert.True (vehicle.VehicleObject.GetComponent<Rigidbody> ().isKinematic);
 		Assert.False (vehicle.VehicleControls.activeSelf);
 		play.manager.resumeCurrentVehical ();
+		Assert.False (vehicle.VehicleObject.GetComponent<Rigidbody> ().isKinematic);
 		Assert.True (vehicle.VehicleControls.activeSelf);
 	}
 }

@@ -10,6 +10,11 @@ public class ShowObjectiveCompText : MonoBehaviour {
         LevelObject.Objective_Complete += showObjecitvieComplete;
     }
 
+    void OnDisable()
+    {
+        LevelObject.Objective_Complete -= showObjecitvieComplete;
+    }
+
 	// Use this for initialization
 	void Start () {
 	

@@ -77,6 +77,7 @@ public class VehicalManager : MonoBehaviour {
 	}
 
 	public void resumeCurrentVehical() {
+		currentVehical.VehicleObject.GetComponent<Rigidbody> ().isKinematic = false;
 		currentVehical.VehicleControls.SetActive (true);
 	}
 }
