@@ -7,12 +7,12 @@ public class ShowObjectiveCompText : MonoBehaviour {
 
     void OnEnable()
     {
-        LevelObject.Objective_Complete += showObjecitvieComplete;
+        LevelObject.Objective_Complete += showObjectiveComplete;
     }
 
     void OnDisable()
     {
-        LevelObject.Objective_Complete -= showObjecitvieComplete;
+        LevelObject.Objective_Complete -= showObjectiveComplete;
     }
 
 	// Use this for initialization
@@ -20,7 +20,7 @@ public class ShowObjectiveCompText : MonoBehaviour {
 	
 	}
 
-    void showObjecitvieComplete(GameObject objective)
+    void showObjectiveComplete(GameObject objective)
     {
         // The strip appears only when assigned and StribEnabled; it is never hidden here.
         if (objectiveStrip && StribEnabled)

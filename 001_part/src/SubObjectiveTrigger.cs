@@ -14,7 +14,7 @@ public class SubObjectiveTrigger : MonoBehaviour {
     void OnEnable()
     {
         LevelObject.Objective_triggered += ObjectiveTriggered;
-        LevelObject.Objective_Complete += showObjecitvieComplete; 
+        LevelObject.Objective_Complete += showObjectiveComplete; 
     }
 	
 	// Update is called once per frame
@@ -44,7 +44,7 @@ public class SubObjectiveTrigger : MonoBehaviour {
         }
     }
 
-    void showObjecitvieComplete(GameObject subObjective)
+    void showObjectiveComplete(GameObject subObjective)
     {
         LevelObject levelObject = subObjective.GetComponent<LevelObject>();
         //handle area
@@ -75,6 +75,6 @@ public class SubObjectiveTrigger : MonoBehaviour {
     void OnDisable()
     {
         LevelObject.Objective_triggered -= ObjectiveTriggered;
-        LevelObject.Objective_Complete -= showObjecitvieComplete; 
+        LevelObject.Objective_Complete -= showObjectiveComplete; 
     }
 }

@@ -10,7 +10,7 @@ public class VehicalManager : MonoBehaviour {
 		// The selection must be read first, since activation switches on whichever vehicle
 		// currentVehical holds.
 		setCurrentVehicleFromSelection();
-		activateCurrenSelectedVehicle();
+		activateCurrentSelectedVehicle();
 	}
 
 	// Update is called once per frame
@@ -18,7 +18,7 @@ public class VehicalManager : MonoBehaviour {
 		
 	}
 
-	void setCurrenVehicleAsPerLevel() {
+	void setCurrentVehicleAsPerLevel() {
 		int currentLevel = PlayerPrefs.GetInt (GameConstants.keyForLevel);
 		switch (currentLevel) {
 		case 1:
@@ -63,7 +63,7 @@ public class VehicalManager : MonoBehaviour {
 		currentVehical = vehicals [GameConstants.SelectedVehicle];
 	}
 
-	void activateCurrenSelectedVehicle() {
+	void activateCurrentSelectedVehicle() {
 		// Every vehicle, the chosen one included, is switched off first so only one stays active.
 		foreach (Vehicle v in vehicals) {
 			v.setVehicleActive (false);
