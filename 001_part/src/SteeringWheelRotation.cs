@@ -12,8 +12,7 @@ public class SteeringWheelRotation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update ()   {
-		Vector3 localRotation = steeringTransform.localEulerAngles;
 		// Yaw is steerAngle times steerInput, so input 0.5 at 180 gives 90 degrees.
-		steeringTransform.localEulerAngles= new Vector3(0, steerAngle*(rcccnt.steerInput), 0);
+		steeringTransform.localEulerAngles= new Vector3(0, steerAngle*rcccnt.steerInput, 0);
 	}
 }

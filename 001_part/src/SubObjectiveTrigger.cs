@@ -33,7 +33,7 @@ public class SubObjectiveTrigger : MonoBehaviour {
             Debug.Log("showing subObjective areabar for RemoveIceObjective" + thisObjective.NumberOFBlockToRemove + thisObjective.TotalBlocks);
             if (areaBar != null)
             {
-                Vector3 scaleTrans = ( areaBar.rectTransform.localScale);
+                Vector3 scaleTrans = areaBar.rectTransform.localScale;
                 // The 1.0f avoids integer division, so 3 of 12 blocks gives an x scale of 0.25.
                 float val = (1.0f * thisObjective.NumberOFBlockToRemove) / thisObjective.TotalBlocks;
                 Debug.Log("float val:" + val);
@@ -59,9 +59,8 @@ public class SubObjectiveTrigger : MonoBehaviour {
                 Debug.Log("setting next:" + nextObjective.TotalBlocks + nextObjective.NumberOFBlockToRemove);
                 if (areaBar != null)
                 {
-                    Vector3 scaleTrans = (areaBar.rectTransform.localScale);
-                    float val = (1.0f * nextObjective.NumberOFBlockToRemove) / nextObjective.TotalBlocks;
-                    scaleTrans.x = val;
+                    Vector3 scaleTrans = areaBar.rectTransform.localScale;
+                    scaleTrans.x = (1.0f * nextObjective.NumberOFBlockToRemove) / nextObjective.TotalBlocks;
                     areaBar.rectTransform.localScale = scaleTrans;
                 }
 
